@@ -112,9 +112,8 @@ public class EnemyController : MonoBehaviour
     void EnemyD_Init()
     {
         this._enemyD.moveSpeed = MoveSpeed;
-        // Min and max are crossed here; the Random.Range call in Enemy_D works with either order.
-        this._enemyD.rotationWaitMin = RotationWaitMax;
-        this._enemyD.rotationWaitMax = RotationWaitMin;
+        this._enemyD.rotationWaitMin = RotationWaitMin;
+        this._enemyD.rotationWaitMax = RotationWaitMax;
         // Enemy_C, Enemy_D and Enemy_E each pick their own moveType in Start, so this copy only
         // matters if Start order puts it after theirs.
         this._enemyD.moveType = MoveType;

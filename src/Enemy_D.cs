@@ -138,8 +138,6 @@ public class Enemy_D : MonoBehaviour
 
     IEnumerator Delay()
     {
-        // rotationWaitMin and rotationWaitMax are set swapped by EnemyController; Random.Range
-        // with floats still returns a value between the two.
         yield return new WaitForSeconds(Random.Range(this.rotationWaitMin,this.rotationWaitMax));
         this.rotationFlag = true;
 

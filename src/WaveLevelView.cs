@@ -17,8 +17,8 @@ internal class WaveLevelView : MonoBehaviour {
   }
 
   private IEnumerator Write(List<GameObject> NumericSlot) {
-    // Earlier digits are destroyed but stay in the list, so _numerics grows with each call.
     foreach (var item in _numerics) Destroy(item);
+    _numerics.Clear();
     for (int i = 0; i < NumericSlot.Count; i++) {
       var numeric = Instantiate(NumericSlot[i]);
       _numerics.Add(numeric);

@@ -1,9 +1,10 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 and 2: the wave of EnemyGenerator and the multiball.
+/// Jobs 1, 2 and 13: the wave of EnemyGenerator, the multiball and the wave level view.
 /// </summary>
 public class WaveTests : SceneTest
 {
@@ -75,5 +76,25 @@ public class WaveTests : SceneTest
         Assert.Equal(4, ball.transform.position.x);
         Assert.Equal(2, ball.transform.position.z);
         Assert.Equal(new int[5], this.gameKeeper.enemyCount);
+    }
+
+    [Fact]
+    public void ShowPlacesOneDigitPerDigitAndReplacesTheLast()
+    {
+        Load();
+        var view = Object.FindObjectOfType<WaveLevelView>();
+
+        view.Show(12);
+        Engine.Tick(1 / 60f);
+        view.Show(305);
+        Engine.Tick(1 / 60f);
+
+        Assert.Empty(InScene("1(Clone)"));
+        Assert.Empty(InScene("2(Clone)"));
+        Assert.Equal(1, InScene("3(Clone)")[0].transform.position.x);
+        Assert.Equal(3, InScene("0(Clone)")[0].transform.position.x);
+        Assert.Equal(5, InScene("5(Clone)")[0].transform.position.x);
+        var numerics = (List<GameObject>)typeof(WaveLevelView).GetField("_numerics", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+        Assert.Equal(new[] { "3(Clone)", "0(Clone)", "5(Clone)" }, numerics.ConvertAll(numeric => numeric.name));
     }
 }
