@@ -52,7 +52,7 @@ namespace UnityEngine
             {
                 components.AddRange(gameObject.components);
             }
-            foreach (var component in components.ToArray())
+            foreach (var component in components)
             {
                 if (!component.started)
                 {
