@@ -122,7 +122,7 @@ public class Enemy_B : MonoBehaviour
             // Int range 1 to 4, since the max is exclusive.
             this.moveType = Random.Range(1, 5);
             
-            if(this.moveType == 1)
+            if(this.moveType == 1 && !this.withdrawalFlag)
             {
                 GameObject _bullet = Instantiate(bulletPrefab, transform.position, transform.rotation);
                 this.BroadcastMessage("PlayBulletSound");

@@ -58,11 +58,13 @@ public class Enemy_E : MonoBehaviour
                 this.transform.position -= this.transform.forward * moveSpeed * Time.deltaTime * 2;
                 this.moveType = 0;
             }
-            // Forward moves happen only inside x -29 to 29 and z -6 to 26; outside that box it
-            // stays still until a turn points it back.
-            if (this.moveFlag == true && this.transform.position.x >= -29 && this.transform.position.x <= 29 && this.transform.position.z <= 26 && this.transform.position.z >= -6)
+            // Forward moves happen only where they end inside x -29 to 29 and z -6 to 26, or bring an
+            // enemy that descended outside x -29 to 29 back toward it; else it stays still until a
+            // turn points it back.
+            Vector3 next = this.transform.position - this.transform.forward * moveSpeed * Time.deltaTime;
+            if (this.moveFlag == true && (next.x >= -29 || next.x > this.transform.position.x) && (next.x <= 29 || next.x < this.transform.position.x) && next.z <= 26 && next.z >= -6)
             {
-                this.transform.position -= this.transform.forward * moveSpeed * Time.deltaTime;
+                this.transform.position = next;
             }
         }
         else if (this.withdrawalFlag)

@@ -147,6 +147,34 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
+    public void EnemyEStopsAtTheEdgeOfItsBoxAndMovesBackInAfterATurn()
+    {
+        var enemy = Spawn(EnemyListEnum.Enemy_E);
+        enemy.transform.position = new Vector3(28.9f, 0, 15);
+        enemy.transform.rotation = Quaternion.Euler(0, 90, 0);
+        var outside = Spawn(EnemyListEnum.Enemy_E);
+        outside.transform.position = new Vector3(-29.5f, 0, 15);
+        outside.transform.rotation = Quaternion.Euler(0, -90, 0);
+        foreach (var controller in new[] { enemy.GetComponent<EnemyController>(), outside.GetComponent<EnemyController>() })
+        {
+            controller.RotateAngleMin = 180;
+            controller.RotateAngleMax = 180;
+        }
+
+        var maxX = 0f;
+        var minX = 29f;
+        for (int frame = 0; frame < 30 * 60; frame++)
+        {
+            Engine.Tick(1 / 60f);
+            maxX = System.Math.Max(maxX, enemy.transform.position.x);
+            minX = System.Math.Min(minX, enemy.transform.position.x);
+        }
+        Assert.InRange(maxX, 28.9f, 29);
+        Assert.True(minX < 28);
+        Assert.True(outside.transform.position.x > -29);
+    }
+
+    [Fact]
     public void BulletTravelsAlongMinusForwardAndBallHitRemovesIt()
     {
         var bullet = Object.Instantiate(this.generator.enemyObject[0].GetComponent<Enemy_A>().bulletPrefab, new Vector3(0, 0, 10), Quaternion.identity);
