@@ -137,7 +137,7 @@ public class Enemy_A : MonoBehaviour
         for (int i = 0; i < this.bulletNumber; i++)
         {
             yield return new WaitForSeconds(this.bulletWaitTime);
-            GameObject _bullet = Instantiate(bulletPrefab, transform.position, transform.rotation);
+            Instantiate(bulletPrefab, transform.position, transform.rotation);
             gameKeeper.GetComponent<GameKeeper>().Bullet_Shot();
         }
         this.bulletTimer = Random.Range(this.bulletTimerMin, this.bulletTimerMax);

@@ -124,7 +124,7 @@ public class Enemy_B : MonoBehaviour
             
             if(this.moveType == 1 && !this.withdrawalFlag)
             {
-                GameObject _bullet = Instantiate(bulletPrefab, transform.position, transform.rotation);
+                Instantiate(bulletPrefab, transform.position, transform.rotation);
                 this.BroadcastMessage("PlayBulletSound");
                 // Each action sets its own hold time from waitTime; for example waitTime 1 gives 2
                 // s after a shot, 0.5 s advancing and 3 s strafing.

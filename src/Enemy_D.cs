@@ -50,14 +50,12 @@ public class Enemy_D : MonoBehaviour
         // facing across the field.
         if (this.moveType == 1)
         {
-            Vector3 newPos = new Vector3(-33,0,-4);
-            transform.position = newPos;
+            transform.position = new Vector3(-33,0,-4);
             transform.Rotate(0, 90, 0);
         }
         else if (this.moveType == 2)
         {
-            Vector3 newPos = new Vector3(33, 0, -4);
-            transform.position = newPos;
+            transform.position = new Vector3(33, 0, -4);
             transform.Rotate(0, -90, 0);
         }
 
@@ -89,7 +87,7 @@ public class Enemy_D : MonoBehaviour
 
     void BlockGenerate()
     {
-        GameObject _block = Instantiate(blockPrefab, transform.position, transform.rotation);
+        Instantiate(blockPrefab, transform.position, transform.rotation);
         // Each block clears collisionFlag, so only one block is dropped after the turn finishes.
         this.collisionFlag = false;
     }
