@@ -20,7 +20,7 @@ public class EnemyGenerator : MonoBehaviour
     public float posX;
     public float posZ;
 
-    #region BlockChanceDetect.
+    #region Spawn type ranges
     public int targetObjectType;
     public int targetObjectTypeMin;
     public int targetObjectTypeMax;
