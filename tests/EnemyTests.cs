@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 3 to 8 and 12: the tuning, the moves and shots of each kind, and the enemy bullet.
+/// The tuning, the moves and shots of each kind, and the enemy bullet.
 /// </summary>
 public class EnemyTests : SceneTest
 {

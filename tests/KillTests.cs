@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 9 to 11: the kill with its score and combo, the withdrawal and the delete.
+/// The kill with its score and combo, the withdrawal and the delete.
 /// </summary>
 public class KillTests : SceneTest
 {

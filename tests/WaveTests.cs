@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1, 2 and 13: the wave of EnemyGenerator, the multiball and the wave level view.
+/// The wave of EnemyGenerator, the multiball and the wave level view.
 /// </summary>
 public class WaveTests : SceneTest
 {
