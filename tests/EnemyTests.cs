@@ -84,14 +84,7 @@ public class EnemyTests : SceneTest
     {
         var enemy = Spawn(EnemyListEnum.Enemy_C);
         var enemyC = enemy.GetComponent<Enemy_C>();
-        var minX = 0f;
-        var maxX = 0f;
-        for (int frame = 0; frame < 20 * 60; frame++)
-        {
-            Engine.Tick(1 / 60f);
-            minX = System.Math.Min(minX, enemy.transform.position.x);
-            maxX = System.Math.Max(maxX, enemy.transform.position.x);
-        }
+        var (minX, maxX) = RunTrackingX(enemy, 20);
 
         Assert.InRange(minX, -31.1f, -31);
         Assert.InRange(maxX, 31, 31.1f);
@@ -161,14 +154,7 @@ public class EnemyTests : SceneTest
             controller.RotateAngleMax = 180;
         }
 
-        var maxX = 0f;
-        var minX = 29f;
-        for (int frame = 0; frame < 30 * 60; frame++)
-        {
-            Engine.Tick(1 / 60f);
-            maxX = System.Math.Max(maxX, enemy.transform.position.x);
-            minX = System.Math.Min(minX, enemy.transform.position.x);
-        }
+        var (minX, maxX) = RunTrackingX(enemy, 30);
         Assert.InRange(maxX, 28.9f, 29);
         Assert.True(minX < 28);
         Assert.True(outside.transform.position.x > -29);

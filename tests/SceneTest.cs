@@ -39,6 +39,22 @@ public abstract class SceneTest
     }
 
     /// <summary>
+    /// Runs that many seconds of frames and returns the lowest and highest x the object reached.
+    /// </summary>
+    protected static (float min, float max) RunTrackingX(GameObject gameObject, float seconds)
+    {
+        var min = gameObject.transform.position.x;
+        var max = min;
+        for (int frame = 0; frame < seconds * 60; frame++)
+        {
+            Engine.Tick(1 / 60f);
+            min = System.Math.Min(min, gameObject.transform.position.x);
+            max = System.Math.Max(max, gameObject.transform.position.x);
+        }
+        return (min, max);
+    }
+
+    /// <summary>
     /// An enemy of that kind from the generator's prefab; it starts on the next frame.
     /// </summary>
     protected GameObject Spawn(EnemyListEnum type)
